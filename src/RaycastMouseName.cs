@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Name-screen hover highlighting for the play and back buttons.
+/// </summary>
+[Serializable]
+public class RaycastMouseName : MonoBehaviour
+{
+    public RaycastMouseName()
+    {
+        return;
+    }
+
+    public void Update()
+    {
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        RaycastHit hit = new RaycastHit();
+        if (Physics.Raycast(ray, out hit))
+        {
+            string hitName = hit.transform.name;
+            if (hitName == "p_play" || hitName == "p_nameback")
+            {
+                UnityRuntimeServices.Invoke(hit.transform.GetComponent("Target"), "Targetted", new object[0], typeof(MonoBehaviour));
+            }
+        }
+        else
+        {
+            // Both are cleared only when the ray hits nothing at all.
+            UnityRuntimeServices.Invoke(GameObject.Find("p_play").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+            UnityRuntimeServices.Invoke(GameObject.Find("p_nameback").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+        }
+    }
+
+    public void Main()
+    {
+        return;
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class YourScore : MonoBehaviour
+{
+	public YourScore()
+	{
+	}
+
+	public void Start()
+	{
+		// A score is posted only when it is nonzero and Level Accessed is 5. Otherwise the table
+		// is only fetched.
+		if (PlayerPrefs.GetInt("Score") != 0 && PlayerPrefs.GetInt("Level Accessed") == 5)
+		{
+			RuntimeServices.SetProperty(GetComponent("TextMesh"), "text", "Score: " + PlayerPrefs.GetInt("Score"));
+			// When Win is 1, "*" is appended to the name to mark the entry.
+			if (PlayerPrefs.GetInt("Win") == 1)
+			{
+				UnityRuntimeServices.Invoke(GameObject.Find("ScoreNames").GetComponent(typeof(Highscore)), "postScore", new object[2]
+				{
+					PlayerPrefs.GetString("Name") + "*",
+					PlayerPrefs.GetInt("Score")
+				}, typeof(MonoBehaviour));
+			}
+			else
+			{
+				UnityRuntimeServices.Invoke(GameObject.Find("ScoreNames").GetComponent(typeof(Highscore)), "postScore", new object[2]
+				{
+					PlayerPrefs.GetString("Name"),
+					PlayerPrefs.GetInt("Score")
+				}, typeof(MonoBehaviour));
+			}
+		}
+		else
+		{
+			UnityRuntimeServices.Invoke(GameObject.Find("ScoreNames").GetComponent(typeof(Highscore)), "getScores", new object[0], typeof(MonoBehaviour));
+		}
+	}
+}
