@@ -51,6 +51,7 @@ public class Music : MonoBehaviour
         {
             PlayerPrefs.SetInt("PlayMusic", 1);
         }
+        play = PlayerPrefs.GetInt("PlayMusic") == 1;
         // Rounding a 0..1 random picks the starting index 0 or 1.
         playlist = (int) Mathf.Round(UnityEngine.Random.Range(0f, 1f));
         return;

@@ -21,10 +21,11 @@ public class Start : MonoBehaviour
         {
             PlayerPrefs.SetInt("Lives", 5);
         }
-        // An unset key reads as 0 and is treated as a new save at level 4.
+        // An unset key reads as 0 and is treated as a new save at level 4 with 5 lives.
         if (PlayerPrefs.GetInt("Level Accessed") == 0)
         {
             PlayerPrefs.SetInt("Level Accessed", 4);
+            PlayerPrefs.SetInt("Lives", 5);
         }
         if (GameObject.Find("MMMusic(Clone)") == null)
         {
