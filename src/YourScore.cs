@@ -12,9 +12,9 @@ public class YourScore : MonoBehaviour
 
 	public void Start()
 	{
-		// A score is posted only when it is nonzero and Level Accessed is 5. Otherwise the table
-		// is only fetched.
-		if (PlayerPrefs.GetInt("Score") != 0 && PlayerPrefs.GetInt("Level Accessed") == 5)
+		// A score is posted only when it is nonzero and the game has just ended, with Lives at -1.
+		// Otherwise the table is only fetched.
+		if (PlayerPrefs.GetInt("Score") != 0 && PlayerPrefs.GetInt("Lives") == -1)
 		{
 			RuntimeServices.SetProperty(GetComponent("TextMesh"), "text", "Score: " + PlayerPrefs.GetInt("Score"));
 			// When Win is 1, "*" is appended to the name to mark the entry.

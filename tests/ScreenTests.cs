@@ -77,5 +77,7 @@ public class ScreenTests
         Assert.Equal((3, -1, 5), (Application.loadedLevel, Pref("Lives"), Pref("Level Accessed")));
         Assert.Equal("Score: 150", Text("YourScore"));
         Assert.Equal(listed, Text("ScoreNames"));
+        game.Do("point p_hiscoreback", "click", "wait 2.1", "point p_hiscore", "click", "wait 2.1");
+        Assert.Equal(listed, Text("ScoreNames"));
     }
 }
