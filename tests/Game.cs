@@ -43,11 +43,9 @@ public class Game
         return game;
     }
 
-    public string Do(params string[] commands)
+    public void Do(params string[] commands)
     {
-        var output = new StringWriter();
-        Array.ForEach(commands, command => Host.Command(command, output));
-        return output.ToString();
+        Array.ForEach(commands, command => Host.Command(command, Console.Out));
     }
 
     /// <summary>The page's answer from this game's score server.</summary>
