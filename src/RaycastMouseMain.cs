@@ -15,27 +15,24 @@ public class RaycastMouseMain : MonoBehaviour
 
     public void Update()
     {
+        // Every button is cleared each frame, then the one under the pointer, if any, is lit, so
+        // moving straight from one button to another collider leaves only that one lit.
+        UnityRuntimeServices.Invoke(GameObject.Find("p_start").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+        UnityRuntimeServices.Invoke(GameObject.Find("p_restart").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+        UnityRuntimeServices.Invoke(GameObject.Find("p_help").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+        UnityRuntimeServices.Invoke(GameObject.Find("p_hiscore").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+        UnityRuntimeServices.Invoke(GameObject.Find("p_quit").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit = new RaycastHit();
         if (Physics.Raycast(ray, out hit))
         {
             string hitName = hit.transform.name;
-            // "p_music" can be highlighted here, but the clear-all branch below never unhighlights
-            // it.
+            // "p_music" has no label to light; Targetted only passes its click on, and the
+            // clearing above leaves it out.
             if (hitName == "p_restart" || hitName == "p_start" || hitName == "p_hiscore" || hitName == "p_help" || hitName == "p_music" || hitName == "p_quit")
             {
                 UnityRuntimeServices.Invoke(hit.transform.GetComponent("Target"), "Targetted", new object[0], typeof(MonoBehaviour));
             }
-        }
-        else
-        {
-            // Runs only when the ray hits nothing, so moving straight from one button to another
-            // can leave both highlighted.
-            UnityRuntimeServices.Invoke(GameObject.Find("p_start").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-            UnityRuntimeServices.Invoke(GameObject.Find("p_restart").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-            UnityRuntimeServices.Invoke(GameObject.Find("p_help").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-            UnityRuntimeServices.Invoke(GameObject.Find("p_hiscore").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-            UnityRuntimeServices.Invoke(GameObject.Find("p_quit").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
         }
     }
 

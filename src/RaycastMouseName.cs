@@ -15,6 +15,9 @@ public class RaycastMouseName : MonoBehaviour
 
     public void Update()
     {
+        // Both are cleared each frame, then the one under the pointer, if any, is lit.
+        UnityRuntimeServices.Invoke(GameObject.Find("p_play").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+        UnityRuntimeServices.Invoke(GameObject.Find("p_nameback").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit = new RaycastHit();
         if (Physics.Raycast(ray, out hit))
@@ -24,12 +27,6 @@ public class RaycastMouseName : MonoBehaviour
             {
                 UnityRuntimeServices.Invoke(hit.transform.GetComponent("Target"), "Targetted", new object[0], typeof(MonoBehaviour));
             }
-        }
-        else
-        {
-            // Both are cleared only when the ray hits nothing at all.
-            UnityRuntimeServices.Invoke(GameObject.Find("p_play").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-            UnityRuntimeServices.Invoke(GameObject.Find("p_nameback").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
         }
     }
 

@@ -11,8 +11,9 @@ public class collectdisappear : MonoBehaviour
 
 	public IEnumerator OnTriggerEnter(Collider other)
 	{
-		// Only the object named "Ball" counts, matched by its rigidbody.
-		if (GameObject.Find("Ball").rigidbody == other.rigidbody)
+		// Only the object named "Ball" counts, matched by its rigidbody, and only while the pickup
+		// is still shown.
+		if (renderer.enabled && GameObject.Find("Ball").rigidbody == other.rigidbody)
 		{
 			audio.Play();
 			// Hiding at once makes the pickup vanish. Destroy waits 0.365 s so the pickup sound

@@ -19,9 +19,10 @@ public class landingeffect : MonoBehaviour
 
 	public void OnTriggerEnter(Collider other)
 	{
-		// Each entry shows the effect fully opaque and replays the sound, even during a fade-out.
+		// Each entry shows the effect fully opaque, stops a running fade-out and replays the sound.
 		renderer.enabled = true;
 		alpha = 1;
+		fade = 0;
 		audio.Play();
 	}
 

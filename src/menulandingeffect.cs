@@ -11,6 +11,7 @@ public class menulandingeffect : UnityEngine.MonoBehaviour {
 	public void OnTriggerEnter(UnityEngine.Collider other) {
 		renderer.enabled = true;
 		alpha = 1;
+		fade = 0;
 	}
 	public void OnTriggerExit(UnityEngine.Collider other) {
 		// Only the first exit starts the fade-out; a repeat exit while fading leaves the fade

@@ -49,6 +49,7 @@ public class PlayTests
     public void Each_axis_tilts_the_cube_once_it_is_free(string axis, float x, float y, float z)
     {
         var game = InLevel(5);
+        Find("Cube").transform.position = new Vector3(3, 1, 2);
         game.Do("axis " + axis + " 1", "wait 2");
         Assert.Equal(0f, Find("Cube").rigidbody.angularVelocity.magnitude);
         game.Do("wait 1.5");
