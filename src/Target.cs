@@ -17,12 +17,9 @@ public class Target : MonoBehaviour
 	{
 		if (!transform.name.Equals("p_music"))
 		{
-			float a = 0.25f;
-			Color c = transform.Find("Text").renderer.material.color;
-			float x;
-			c.a = x = a;
-			Color y;
-			transform.Find("Text").renderer.material.color = y = c;
+			Color label = transform.Find("Text").renderer.material.color;
+			label.a = 0.25f;
+			transform.Find("Text").renderer.material.color = label;
 		}
 	}
 
@@ -30,12 +27,9 @@ public class Target : MonoBehaviour
 	{
 		if (!transform.name.Equals("p_music"))
 		{
-			float a = 1f;
-			Color c = transform.Find("Text").renderer.material.color;
-			float num;
-			c.a = num = a;
-			Color color;
-			transform.Find("Text").renderer.material.color = color = c;
+			Color label = transform.Find("Text").renderer.material.color;
+			label.a = 1f;
+			transform.Find("Text").renderer.material.color = label;
 		}
 		// Under the same Level Accessed and Lives condition used in Untargetted, the restart label
 		// stays at 0.025 even while targeted.
@@ -43,21 +37,15 @@ public class Target : MonoBehaviour
 		{
 			if (PlayerPrefs.GetInt("Level Accessed") == 5 && PlayerPrefs.GetInt("Lives") == 5)
 			{
-				float a = 0.025f;
-				Color c = transform.Find("Text").renderer.material.color;
-				float x;
-				c.a = x = a;
-				Color y;
-				transform.Find("Text").renderer.material.color = y = c;
+				Color label = transform.Find("Text").renderer.material.color;
+				label.a = 0.025f;
+				transform.Find("Text").renderer.material.color = label;
 			}
 			else
 			{
-				float a2 = 1f;
-				Color c2 = transform.Find("Text").renderer.material.color;
-				float num2;
-				c2.a = num2 = a2;
-				Color color2;
-				transform.Find("Text").renderer.material.color = color2 = c2;
+				Color label = transform.Find("Text").renderer.material.color;
+				label.a = 1f;
+				transform.Find("Text").renderer.material.color = label;
 			}
 		}
 		// A click registers only on the frame the left mouse button is released, not while it is
@@ -116,45 +104,31 @@ public class Target : MonoBehaviour
 	/// </summary>
 	public void Untargetted()
 	{
-		float a = 0.25f;
-		Color c = transform.Find("Text").renderer.material.color;
-		float num;
-		c.a = num = a;
-		Color color;
-		transform.Find("Text").renderer.material.color = color = c;
+		Color label = transform.Find("Text").renderer.material.color;
+		label.a = 0.25f;
+		transform.Find("Text").renderer.material.color = label;
 		if (!transform.name.Equals("p_restart"))
 		{
 			return;
 		}
+		Color plate;
 		// Under this condition restart is shown as unavailable: the plate drops to 0.25 and the
 		// label to a near-invisible 0.025.
 		if (PlayerPrefs.GetInt("Level Accessed") == 5 && PlayerPrefs.GetInt("Lives") == 5)
 		{
-			float a2 = 0.25f;
-			Color c2 = renderer.material.color;
-			float num2;
-			c2.a = num2 = a2;
-			Color color2;
-			renderer.material.color = color2 = c2;
-			float a3 = 0.025f;
-			Color c3 = transform.Find("Text").renderer.material.color;
-			float num3;
-			c3.a = num3 = a3;
-			Color color3;
-			transform.Find("Text").renderer.material.color = color3 = c3;
+			plate = renderer.material.color;
+			plate.a = 0.25f;
+			renderer.material.color = plate;
+			label = transform.Find("Text").renderer.material.color;
+			label.a = 0.025f;
+			transform.Find("Text").renderer.material.color = label;
 			return;
 		}
-		float a4 = 1f;
-		Color c4 = renderer.material.color;
-		float num4;
-		c4.a = num4 = a4;
-		Color color4;
-		renderer.material.color = color4 = c4;
-		float a5 = 0.25f;
-		Color c5 = transform.Find("Text").renderer.material.color;
-		float num5;
-		c5.a = num5 = a5;
-		Color color5;
-		transform.Find("Text").renderer.material.color = color5 = c5;
+		plate = renderer.material.color;
+		plate.a = 1f;
+		renderer.material.color = plate;
+		label = transform.Find("Text").renderer.material.color;
+		label.a = 0.25f;
+		transform.Find("Text").renderer.material.color = label;
 	}
 }

@@ -39,12 +39,9 @@ public class landingeffect : MonoBehaviour
 	public void Update()
 	{
 		// The alpha is written before it is adjusted, so the material lags the value by one frame.
-		float a = alpha;
-		Color c = renderer.material.color;
-		float num;
-		c.a = num = a;
-		Color color;
-		renderer.material.color = color = c;
+		Color color = renderer.material.color;
+		color.a = alpha;
+		renderer.material.color = color;
 		if (fade == 2)
 		{
 			// Fades out at 1 per second. Below 0.1 it snaps to 0 and hides, which takes about 0.9
