@@ -73,37 +73,35 @@ public class gui : MonoBehaviour
 
 	public void OnGUI()
 	{
-		bool flag = start == 1;
-		float num;
-		if (flag)
+		bool started = start == 1;
+		float minutes;
+		if (started)
 		{
 			// Round with the 29.999 s offset acts like floor on elapsed minutes. At 93 s since
 			// load: (93-32.999)/60 ≈ 1.0, giving 1 minute, and 93-3-60 = 30.0 seconds. At 62 s:
 			// 0.48 rounds to 0, giving 59.0 seconds. Before the start, both read 0.
-			num = Mathf.Round((Time.timeSinceLevelLoad - 29.999f - 3f) / 60f);
+			minutes = Mathf.Round((Time.timeSinceLevelLoad - 29.999f - 3f) / 60f);
 		}
 		else
 		{
-			num = 0f;
+			minutes = 0f;
 		}
-		float num2 = num;
-		float num3;
-		if (flag)
+		float seconds;
+		if (started)
 		{
-			num3 = Time.timeSinceLevelLoad - 3f - 60f * num2;
+			seconds = Time.timeSinceLevelLoad - 3f - 60f * minutes;
 		}
 		else
 		{
-			num3 = 0f;
+			seconds = 0f;
 		}
-		float num4 = num3;
 		GUI.DrawTexture(new Rect(10, 14, 32, 32), ltexture);
 		// Lives are clamped to 0–30 and shown with two digits. Score is padded to seven digits.
 		GUI.Label(new Rect(64, 16, 64, 24), Mathf.Clamp(PlayerPrefs.GetInt("Lives"), 0, 30).ToString("00"), BigFontL);
 		GUI.DrawTexture(new Rect(Screen.width / 2 - 110, 0, 56, 56), tscore);
 		GUI.Label(new Rect(Screen.width / 2 - 32, 16, 64, 24), PlayerPrefs.GetInt("Score").ToString("0000000"), BigFontC);
 		GUI.DrawTexture(new Rect(Screen.width - 10 - 52, 6, 64, 64), ttexture);
-		GUI.Label(new Rect(Screen.width - 128, 16, 64, 24), num2.ToString("00") + ":" + num4.ToString("00.0"), BigFontR);
+		GUI.Label(new Rect(Screen.width - 128, 16, 64, 24), minutes.ToString("00") + ":" + seconds.ToString("00.0"), BigFontR);
 		// The bonus falls 1 per second from 180 and is multiplied by loadedLevel-3. For example,
 		// 33 s into scene 5 gives 150*2 = 300.
 		GUI.Label(new Rect(Screen.width - 128, 32, 64, 24), "Bonus: +" + (Mathf.Clamp(183 - Time.timeSinceLevelLoad, 0, 180) * (Application.loadedLevel - 3)).ToString("0"), SmallFontR);
