@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Persistent music player that fades in or out, toggles with M and picks one of two tracks per
@@ -158,8 +157,8 @@ public class Music : MonoBehaviour
                 tracks[0] = clip9;
                 tracks[1] = clip10;
             }
-            // The array holds untyped values, so the entry is coerced back to AudioClip.
-            audio.clip = (AudioClip) RuntimeServices.Coerce(tracks[playlist], typeof(AudioClip));
+            // The array holds untyped values, so the entry is cast back to AudioClip.
+            audio.clip = (AudioClip) tracks[playlist];
             audio.Play();
         }
     }

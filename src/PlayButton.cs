@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Play button: stores the entered name, sends a request to the attempt URL, then swaps the menu
@@ -42,9 +41,9 @@ public class PlayButton : MonoBehaviour
     public IEnumerator OnClick()
     {
         // Does nothing while the name read from the "EnterName" component on "Name" is empty.
-        if (!RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(GameObject.Find("Name").GetComponent("EnterName"), "Name"), string.Empty))
+        if (GameObject.Find("Name").GetComponent<EnterName>().Name != string.Empty)
         {
-            PlayerPrefs.SetString("Name", (string) RuntimeServices.Coerce(RuntimeServices.GetProperty(GameObject.Find("Name").GetComponent("EnterName"), "Name"), typeof(string)));
+            PlayerPrefs.SetString("Name", GameObject.Find("Name").GetComponent<EnterName>().Name);
             transition = true;
             WWW submitRequest = new WWW(submitattemptURL);
             // The two-second wait starts only after the request has finished.

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class QuitButton : MonoBehaviour
@@ -25,15 +24,15 @@ public class QuitButton : MonoBehaviour
         else
         {
             // Each URLs entry is compared with the page address.
-            if (RuntimeServices.EqualityOperator(Application.absoluteURL, URLs[0]))
+            if (Application.absoluteURL == (string) URLs[0])
             {
                 Application.OpenURL("http://www.gamejolt.com/");
             }
-            if (RuntimeServices.EqualityOperator(Application.absoluteURL, URLs[1]))
+            if (Application.absoluteURL == (string) URLs[1])
             {
                 Application.OpenURL("http://www.wooglie.com/");
             }
-            if (RuntimeServices.EqualityOperator(Application.absoluteURL, URLs[2]))
+            if (Application.absoluteURL == (string) URLs[2])
             {
                 Application.OpenURL("http://www.crudepixel.com/en/indie-games/");
             }

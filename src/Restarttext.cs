@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Hides the restart label when the save is in its initial state of level 4 with 5 lives.
@@ -17,11 +16,11 @@ public class Restarttext : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Level Accessed") == 4 && PlayerPrefs.GetInt("Lives") == 5)
         {
-            RuntimeServices.SetProperty(GetComponent(typeof(TextMesh)), "text", string.Empty);
+            GetComponent<TextMesh>().text = string.Empty;
         }
         else
         {
-            RuntimeServices.SetProperty(GetComponent(typeof(TextMesh)), "text", "Reset");
+            GetComponent<TextMesh>().text = "Reset";
         }
     }
 

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -16,7 +15,7 @@ public class YourScore : MonoBehaviour
 		// Otherwise the table is only fetched.
 		if (PlayerPrefs.GetInt("Score") != 0 && PlayerPrefs.GetInt("Lives") == -1)
 		{
-			RuntimeServices.SetProperty(GetComponent("TextMesh"), "text", "Score: " + PlayerPrefs.GetInt("Score"));
+			GetComponent<TextMesh>().text = "Score: " + PlayerPrefs.GetInt("Score");
 			// When Win is 1, "*" is appended to the name to mark the entry.
 			if (PlayerPrefs.GetInt("Win") == 1)
 			{

@@ -1,9 +1,8 @@
-// Stand-in for the UnityScript and Boo runtime helpers that compiled UnityScript calls, written from
-// the game's scripts: an untyped growing array, and calls and property access by name.
+// Stand-in for the UnityScript runtime helpers that compiled UnityScript calls, written from the
+// game's scripts: an untyped growing array, and calls by name.
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 namespace UnityScript.Lang
@@ -38,42 +37,6 @@ namespace UnityScript.Lang
                 behaviour.StartCoroutine(routine);
             }
             return result;
-        }
-    }
-}
-
-namespace Boo.Lang.Runtime
-{
-    public static class RuntimeServices
-    {
-        public static bool EqualityOperator(object lhs, object rhs)
-        {
-            return Equals(lhs, rhs);
-        }
-
-        public static object GetProperty(object target, string name)
-        {
-            PropertyInfo property = target.GetType().GetProperty(name);
-            return property != null ? property.GetValue(target) : target.GetType().GetField(name).GetValue(target);
-        }
-
-        public static object SetProperty(object target, string name, object value)
-        {
-            PropertyInfo property = target.GetType().GetProperty(name);
-            if (property != null)
-            {
-                property.SetValue(target, value);
-            }
-            else
-            {
-                target.GetType().GetField(name).SetValue(target, value);
-            }
-            return value;
-        }
-
-        public static object Coerce(object value, Type toType)
-        {
-            return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
         }
     }
 }
