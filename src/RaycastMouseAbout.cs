@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Highlights the about-screen back button while the mouse ray hits it.
@@ -22,14 +21,14 @@ public class RaycastMouseAbout : MonoBehaviour
             string hitName = hit.transform.name;
             if (hitName == "p_aboutback")
             {
-                UnityRuntimeServices.Invoke(hit.transform.GetComponent("Target"), "Targetted", new object[0], typeof(MonoBehaviour));
+                hit.transform.GetComponent<Target>().Targetted();
             }
         }
         else
         {
             // A ray that hits nothing unhighlights the button; hitting some other object leaves
             // its state unchanged.
-            UnityRuntimeServices.Invoke(GameObject.Find("p_aboutback").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+            GameObject.Find("p_aboutback").GetComponent<Target>().Untargetted();
         }
     }
 

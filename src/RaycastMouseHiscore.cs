@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Highlights the high-score back button while the mouse ray hits it.
@@ -22,13 +21,13 @@ public class RaycastMouseHiscore : MonoBehaviour
             string hitName = hit.transform.name;
             if (hitName == "p_hiscoreback")
             {
-                UnityRuntimeServices.Invoke(hit.transform.GetComponent("Target"), "Targetted", new object[0], typeof(MonoBehaviour));
+                hit.transform.GetComponent<Target>().Targetted();
             }
         }
         else
         {
             // Only a ray that hits nothing clears the highlight; other hits leave it as it is.
-            UnityRuntimeServices.Invoke(GameObject.Find("p_hiscoreback").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+            GameObject.Find("p_hiscoreback").GetComponent<Target>().Untargetted();
         }
     }
 

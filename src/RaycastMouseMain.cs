@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Main-menu hover: highlights whichever listed button the mouse ray hits.
@@ -17,11 +16,11 @@ public class RaycastMouseMain : MonoBehaviour
     {
         // Every button is cleared each frame, then the one under the pointer, if any, is lit, so
         // moving straight from one button to another collider leaves only that one lit.
-        UnityRuntimeServices.Invoke(GameObject.Find("p_start").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-        UnityRuntimeServices.Invoke(GameObject.Find("p_restart").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-        UnityRuntimeServices.Invoke(GameObject.Find("p_help").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-        UnityRuntimeServices.Invoke(GameObject.Find("p_hiscore").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
-        UnityRuntimeServices.Invoke(GameObject.Find("p_quit").GetComponent("Target"), "Untargetted", new object[0], typeof(MonoBehaviour));
+        GameObject.Find("p_start").GetComponent<Target>().Untargetted();
+        GameObject.Find("p_restart").GetComponent<Target>().Untargetted();
+        GameObject.Find("p_help").GetComponent<Target>().Untargetted();
+        GameObject.Find("p_hiscore").GetComponent<Target>().Untargetted();
+        GameObject.Find("p_quit").GetComponent<Target>().Untargetted();
         Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
         RaycastHit hit = new RaycastHit();
         if (Physics.Raycast(ray, out hit))
@@ -31,7 +30,7 @@ public class RaycastMouseMain : MonoBehaviour
             // clearing above leaves it out.
             if (hitName == "p_restart" || hitName == "p_start" || hitName == "p_hiscore" || hitName == "p_help" || hitName == "p_music" || hitName == "p_quit")
             {
-                UnityRuntimeServices.Invoke(hit.transform.GetComponent("Target"), "Targetted", new object[0], typeof(MonoBehaviour));
+                hit.transform.GetComponent<Target>().Targetted();
             }
         }
     }

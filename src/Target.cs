@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class Target : MonoBehaviour
@@ -54,47 +53,47 @@ public class Target : MonoBehaviour
 		{
 			return;
 		}
-		// Each button is matched by its object name, and OnClick is called on the matching
-		// component by name.
+		// Each button is matched by its object name, and OnClick is called on its button component,
+		// started as a coroutine where it waits.
 		if (transform.name.Equals("p_start"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("StartButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			StartCoroutine(GetComponent<StartButton>().OnClick());
 		}
 		if (transform.name.Equals("p_restart"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("RestartButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			GetComponent<RestartButton>().OnClick();
 		}
 		if (transform.name.Equals("p_help"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("HelpButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			StartCoroutine(GetComponent<HelpButton>().OnClick());
 		}
 		if (transform.name.Equals("p_hiscore"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("HiscoreButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			StartCoroutine(GetComponent<HiscoreButton>().OnClick());
 		}
 		if (transform.name.Equals("p_aboutback"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("AboutBackButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			StartCoroutine(GetComponent<AboutBackButton>().OnClick());
 		}
 		if (transform.name.Equals("p_hiscoreback"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("HiscoreBackButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			StartCoroutine(GetComponent<HiscoreBackButton>().OnClick());
 		}
 		if (transform.name.Equals("p_nameback"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("NameBackButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			StartCoroutine(GetComponent<NameBackButton>().OnClick());
 		}
 		if (transform.name.Equals("p_play"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("PlayButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			StartCoroutine(GetComponent<PlayButton>().OnClick());
 		}
 		if (transform.name.Equals("p_music"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent(typeof(ToggleMusic)), "OnClick", new object[0], typeof(MonoBehaviour));
+			GetComponent<ToggleMusic>().OnClick();
 		}
 		if (transform.name.Equals("p_quit"))
 		{
-			UnityRuntimeServices.Invoke(GetComponent("QuitButton"), "OnClick", new object[0], typeof(MonoBehaviour));
+			GetComponent<QuitButton>().OnClick();
 		}
 	}
 

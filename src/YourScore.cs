@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class YourScore : MonoBehaviour
@@ -19,24 +18,16 @@ public class YourScore : MonoBehaviour
 			// When Win is 1, "*" is appended to the name to mark the entry.
 			if (PlayerPrefs.GetInt("Win") == 1)
 			{
-				UnityRuntimeServices.Invoke(GameObject.Find("ScoreNames").GetComponent(typeof(Highscore)), "postScore", new object[2]
-				{
-					PlayerPrefs.GetString("Name") + "*",
-					PlayerPrefs.GetInt("Score")
-				}, typeof(MonoBehaviour));
+				StartCoroutine(GameObject.Find("ScoreNames").GetComponent<Highscore>().postScore(PlayerPrefs.GetString("Name") + "*", PlayerPrefs.GetInt("Score")));
 			}
 			else
 			{
-				UnityRuntimeServices.Invoke(GameObject.Find("ScoreNames").GetComponent(typeof(Highscore)), "postScore", new object[2]
-				{
-					PlayerPrefs.GetString("Name"),
-					PlayerPrefs.GetInt("Score")
-				}, typeof(MonoBehaviour));
+				StartCoroutine(GameObject.Find("ScoreNames").GetComponent<Highscore>().postScore(PlayerPrefs.GetString("Name"), PlayerPrefs.GetInt("Score")));
 			}
 		}
 		else
 		{
-			UnityRuntimeServices.Invoke(GameObject.Find("ScoreNames").GetComponent(typeof(Highscore)), "getScores", new object[0], typeof(MonoBehaviour));
+			StartCoroutine(GameObject.Find("ScoreNames").GetComponent<Highscore>().getScores());
 		}
 	}
 }

@@ -1,9 +1,5 @@
-// Stand-in for the UnityScript runtime helpers that compiled UnityScript calls, written from the
-// game's scripts: an untyped growing array, and calls by name.
-using System;
-using System.Collections;
+// Stand-in for the UnityScript runtime's untyped growing array, written from the game's scripts.
 using System.Collections.Generic;
-using UnityEngine;
 
 namespace UnityScript.Lang
 {
@@ -23,20 +19,6 @@ namespace UnityScript.Lang
                 }
                 items[index] = value;
             }
-        }
-    }
-
-    public static class UnityRuntimeServices
-    {
-        /// <summary>Calls the method by name; a returned IEnumerator runs as the target's coroutine.</summary>
-        public static object Invoke(object target, string name, object[] args, Type scriptBaseType)
-        {
-            object result = target.GetType().GetMethod(name).Invoke(target, args);
-            if (result is IEnumerator routine && target is MonoBehaviour behaviour)
-            {
-                behaviour.StartCoroutine(routine);
-            }
-            return result;
         }
     }
 }
