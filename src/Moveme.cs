@@ -61,7 +61,7 @@ public class Moveme : MonoBehaviour
         }
         // From 10 seconds after startup onward, the renderer is forced visible every frame,
         // overriding the idle rule.
-        if (!(Time.time < 10f))
+        if (Time.time >= 10f)
         {
             renderer.enabled = true;
         }

@@ -70,7 +70,7 @@ public class Music : MonoBehaviour
         if (audio.volume < 0.3f)
         {
             audio.volume = audio.volume + 0.01f;
-            if (!(audio.volume < 0.25f))
+            if (audio.volume >= 0.25f)
             {
                 audio.volume = 0.3f;
             }
@@ -84,7 +84,7 @@ public class Music : MonoBehaviour
         if (audio.volume > 0f)
         {
             audio.volume = audio.volume - 0.01f;
-            if (!(audio.volume > 0.05f))
+            if (audio.volume <= 0.05f)
             {
                 audio.volume = 0f;
             }
@@ -132,22 +132,22 @@ public class Music : MonoBehaviour
             }
             // Bands by level: up to 8, 9-13, 14-18, 19-23, then 24 and above, each with its own
             // pair of clips.
-            if (!(Application.loadedLevel > 8))
+            if (Application.loadedLevel <= 8)
             {
                 tracks[0] = clip1;
                 tracks[1] = clip2;
             }
-            else if (!(Application.loadedLevel > 13))
+            else if (Application.loadedLevel <= 13)
             {
                 tracks[0] = clip3;
                 tracks[1] = clip4;
             }
-            else if (!(Application.loadedLevel > 18))
+            else if (Application.loadedLevel <= 18)
             {
                 tracks[0] = clip5;
                 tracks[1] = clip6;
             }
-            else if (!(Application.loadedLevel > 23))
+            else if (Application.loadedLevel <= 23)
             {
                 tracks[0] = clip7;
                 tracks[1] = clip8;

@@ -69,7 +69,7 @@ public class SmoothLookAt : MonoBehaviour
             Change();
         }
         // Escape quits only in menu scenes, those with an index of 4 or lower.
-        if (Input.GetKey(KeyCode.Escape) && !(Application.loadedLevel > 4))
+        if (Input.GetKey(KeyCode.Escape) && Application.loadedLevel <= 4)
         {
             Application.Quit();
         }

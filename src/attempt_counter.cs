@@ -41,7 +41,7 @@ public class attempt_counter : MonoBehaviour
 	public void Update()
 	{
 		timer += 1f * Time.deltaTime;
-		if (!(timer >= 5f))
+		if (timer < 5f)
 		{
 			return;
 		}

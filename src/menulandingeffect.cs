@@ -16,7 +16,7 @@ public class menulandingeffect : UnityEngine.MonoBehaviour {
 	public void OnTriggerExit(UnityEngine.Collider other) {
 		// Only the first exit starts the fade-out; a repeat exit while fading leaves the fade
 		// running.
-		if (!(fade == 2)) {
+		if (fade != 2) {
 			fade = 2;
 			play = false;
 		}
