@@ -16,7 +16,7 @@ public class ToggleMusic : MonoBehaviour
 	/// </summary>
 	public void OnClick()
 	{
-		MonoBehaviour.print("yes");
+		print("yes");
 		music = !music;
 	}
 

@@ -25,7 +25,7 @@ public class restart : UnityEngine.MonoBehaviour {
 			yield return new UnityEngine.WaitForSeconds(2f);
 			UnityEngine.Application.LoadLevel(3);
 		} else {
-			UnityEngine.PlayerPrefs.SetInt("Lives", checked(UnityEngine.PlayerPrefs.GetInt("Lives") - 1));
+			UnityEngine.PlayerPrefs.SetInt("Lives", UnityEngine.PlayerPrefs.GetInt("Lives") - 1);
 			yield return new UnityEngine.WaitForSeconds(2f);
 			UnityEngine.Application.LoadLevel(UnityEngine.Application.loadedLevel);
 		}
